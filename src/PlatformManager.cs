@@ -899,10 +899,11 @@ public class PlatformState
     }
     public void SDKUserFeedBack()
     {
+        lksdkUserFeedBack();
     }
     public void SDKEnterBBS()
     {
-
+        lksdkEnterBBS();
     }
     public void SDKSetAuth(string token, string uid)
     {
