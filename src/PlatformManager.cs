@@ -803,25 +803,25 @@ public class PlatformState
             mAndroidObj.Call("setAuth", token, uid);
 #endif
     }
-    public void lkCreateRole(string getwayID, string jsonobj)
+    public void lkCreateRole(string gatewayID, string jsonobj)
     {
 #if UNITY_ANDROID
         if (null != mAndroidObj)
-            mAndroidObj.Call("createRole", getwayID, jsonobj);
+            mAndroidObj.Call("createRole", gatewayID, jsonobj);
 #endif
     }
-    public void lkEnterGame(string getwayID)
+    public void lkEnterGame(string gatewayID)
     {
 #if UNITY_ANDROID
         if (null != mAndroidObj)
-            mAndroidObj.Call("enterGame", getwayID);
+            mAndroidObj.Call("enterGame", gatewayID);
 #endif
     }
-    public void lkEnterGame(string getwayID, string json)
+    public void lkEnterGame(string gatewayID, string json)
     {
 #if UNITY_ANDROID
         if (null != mAndroidObj)
-            mAndroidObj.Call("enterGame", getwayID, json);
+            mAndroidObj.Call("enterGame", gatewayID, json);
 #endif
     }
     void lksdkPayment(string orderID, string amount, string customInfo, string productName, string productDesc, string productID, string rate, string notifyURL, string ext)
@@ -941,13 +941,13 @@ public class PlatformState
     public void SDKReportCustomGoal()
     {
     }
-    public void SDKCreateRole(string getwayID, string jsonobj)
+    public void SDKCreateRole(string gatewayID, string jsonobj)
     {
-        lkCreateRole(getwayID, jsonobj);
+        lkCreateRole(gatewayID, jsonobj);
     }
-    public void SDKEnterGame(string getwayID, string json)
+    public void SDKEnterGame(string gatewayID, string json)
     {
-        lkEnterGame(getwayID, json);
+        lkEnterGame(gatewayID, json);
     }
     public int SDKGetVersionCode()
     {
