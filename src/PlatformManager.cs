@@ -75,16 +75,11 @@ public class PlatformManger : MonoBehaviour
             mPlatform.SetMessageObjName("PlatformManger");
             mPlatform.mQuickAccount = getQuickAccount();
 			SDKInitFinish = false;
-            string appid = string.Empty;
-            string appkey = string.Empty;
+            string appid = xyjClient.mADIDConfg.AppID;
+            string appkey = xyjClient.mADIDConfg.AppKey;
             string serverid = string.Empty;
-            string cpid = string.Empty;
-            string gameid = string.Empty;
-            appid = xyjClient.mADIDConfg.AppID;
-            appkey = xyjClient.mADIDConfg.AppKey;
-            serverid = string.Empty;
-            cpid = xyjClient.GetInstance().GetADID();
-            gameid = instance.TrueGameId;
+            string cpid = xyjClient.GetInstance().GetADID();
+            string gameid = instance.TrueGameId;
             mTrueGameId = instance.TrueGameId;
             mPlatform.SDKInit(appid, appkey, serverid, cpid, gameid);
         }
