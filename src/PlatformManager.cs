@@ -270,11 +270,9 @@ public class PlatformManger : MonoBehaviour
                     roleLevel = selectchar.Level.ToString();
                 }
                 int ran = UnityEngine.Random.Range(0, 999999);
-                DateTime now = DateTime.Now;
-                string timestamp = string.Format("{0:yyyyMMddHHmmssffff}", now);
+                string timestamp = string.Format("{0:yyyyMMddHHmmssffff}", DateTime.Now);
                 string orderId = string.Format("{0}{1}{2}", instance.TrueGameId, timestamp, ran);
-                string gameId = instance.TrueGameId;
-                mPlatform.SDKBuy(productID, appkey, orderId, amount, serverid, userId, roleId, roleName, roleLevel, ibcode, code, feename, gameId, blueDiamond);
+                mPlatform.SDKBuy(productID, appkey, orderId, amount, serverid, userId, roleId, roleName, roleLevel, ibcode, code, feename, instance.TrueGameId, blueDiamond);
             }
         }
         catch (Exception ex)
