@@ -688,7 +688,7 @@ public class PlatformManger : MonoBehaviour
         public string sdkVersionCode = string.Empty;
     }
     
-    public delegate void LoginFinished(string userName, string token, string sdkVersion, string unixTime);
+    public delegate void LoginFinished(string userName, string token, string unixTime, string sdkVersion);
     public delegate void FromSDKLogout();
 }
 
