@@ -902,7 +902,7 @@ public class PlatformState
     {
         lksdkSetAuth(token, uid);
     }
-    public void SDKBuy(string productid, string serverid, string orderId, string amount, string zoneId, string userId, string roleId, string roleName, string roleLevel, string ibcode, string code, string feename, string gameId, string blueDiamond)
+    public void SDKBuy(string productid, string appkey, string orderId, string amount, string zoneId, string userId, string roleId, string roleName, string roleLevel, string ibcode, string code, string feename, string gameId, string blueDiamond)
     {
         string customInfo = string.Format("{0}:android:{1}", zoneId, userId);
         string ext = string.Empty;
